@@ -43,6 +43,7 @@ public class gameplaycontrol : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
         adsshow = true;
+        Time.timeScale = 1;
         // _pasue gates the Escape key. It is cleared when the level ends, so Escape cannot bring
         // the pause panel up over the win or lose screen.
         _pasue = true;

@@ -7,6 +7,7 @@ public class level_enemies : MonoBehaviour
 	void Awake () {
         // Set in Awake so the target exists before any Update compares it.
         GameManager._enemiesToBeKilled = levelenmies;
+        GameManager._enemiesKilled = 0;
 	}
 
     void Start()

@@ -55,7 +55,7 @@ public class levelselection : MonoBehaviour {
         }
         if (_levelunlock > 3)
         {
-            levellock4.SetActive(false);
+            levellock5.SetActive(false);
         }
     }
 	
@@ -127,7 +127,7 @@ public class levelselection : MonoBehaviour {
         loadingScreen.SetActive(true);
         levlselection.SetActive(false);
         _levelseletion = true;
-         asyn = Application.LoadLevelAsync(Application.loadedLevel + 3);
+         asyn = Application.LoadLevelAsync(Application.loadedLevel + 5);
         AdsScript.Instance._adRevmoveInterstialShow();
         _slider = true;
     }
@@ -138,7 +138,7 @@ public class levelselection : MonoBehaviour {
         loadingScreen.SetActive(true);
         levlselection.SetActive(false);
         _levelseletion = true;
-         asyn = Application.LoadLevelAsync(Application.loadedLevel + 4);
+         asyn = Application.LoadLevelAsync(Application.loadedLevel + 6);
         AdsScript.Instance._adRevmoveInterstialShow();
         _slider = true;
     }
