@@ -21,7 +21,7 @@ public class AdsScript : MonoBehaviour, IRevMobListener
         SmartBanner = 4,
     }
     /// <summary>
-    /// Built once without test devices and reused by every interstitial reload.
+    /// Built once without test devices and reused to load again an interstitial that is not loaded.
     /// </summary>
     AdRequest request = new AdRequest.Builder().Build();
     public string unityZoneId = "rewardedVideo";
@@ -108,6 +108,10 @@ public class AdsScript : MonoBehaviour, IRevMobListener
     public void RequestBanner1()
     {
         string AdUnityId = _BannerID;
+        if (bannerView != null)
+        {
+            bannerView.Destroy();
+        }
         bannerView = new BannerView(AdUnityId, _addFormate, _adpositiob);
         this.bannerView.OnAdLoaded += this.HandleAdLoaded;
         this.bannerView.OnAdFailedToLoad += this.HandleAdFailedToLoad;
@@ -220,9 +224,8 @@ public class AdsScript : MonoBehaviour, IRevMobListener
         if (interstitial.IsLoaded())
         {
             interstitial.Show();
-            // Reloads with the shared request field, which has no test devices, unlike the first
-            // load made through createAdRequest.
-            this.interstitial.LoadAd(request);
+            // A shown interstitial is used up, so a new one is made and loaded.
+            RequestInterstitial();
 
         }
         else
@@ -243,7 +246,7 @@ public class AdsScript : MonoBehaviour, IRevMobListener
     }
     /// <summary>
     /// LoadAd is asynchronous, so Show runs before the banner has loaded; each call builds a new
-    /// BannerView and attaches its handlers again.
+    /// BannerView, destroying the previous one, and attaches its handlers again.
     /// </summary>
     public void _ADBannerShow()
     {

@@ -78,9 +78,9 @@ public class PlayerEntrance : MonoBehaviour
 
 		}
 
-		// Time.time counts from app start, so after 8 s the door phase ends and controls and the
-		// zombie switch on whether or not the player reached the door.
-		if(Time.time > 8)
+		// 8 s after Start the door phase ends and controls and the zombie switch on whether or not
+		// the player reached the door.
+		if(Time.time - startTime > 8)
 		{
 			door = false;
 			collision = true;
@@ -106,9 +106,8 @@ public class PlayerEntrance : MonoBehaviour
 	void RightDoor()
 
 	{
-		// LerpAngle clamps t, so the door is fully open once Time.time reaches about 8.3 s (1 /
-		// 0.12).
-		float angle = Mathf.LerpAngle(_startAngle_R,_endAngle_R, Time.time * 0.12f );
+		// LerpAngle clamps t, so the door is fully open about 8.3 s (1 / 0.12) after Start.
+		float angle = Mathf.LerpAngle(_startAngle_R,_endAngle_R, (Time.time - startTime) * 0.12f );
 		
 		_doorRight.transform.eulerAngles = new Vector3 (0, angle, 0);
 
@@ -116,7 +115,7 @@ public class PlayerEntrance : MonoBehaviour
 
 	void LeftDoor()
 	{
-		float angle = Mathf.LerpAngle(_startAngle_L,_endAngle_L, Time.time * 0.12f );
+		float angle = Mathf.LerpAngle(_startAngle_L,_endAngle_L, (Time.time - startTime) * 0.12f );
 		
 		_doorLeft.transform.eulerAngles = new Vector3 (0, angle, 0);
 	}

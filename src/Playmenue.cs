@@ -35,6 +35,8 @@ public class Playmenue : MonoBehaviour {
 	void Start()
 	{
 		sld.value = 0;
+		// A level's pause, fail or complete screen leaves the time scale at 0.
+		Time.timeScale = 1;
 		_exit = false;
 		print( GameManager._levelload );
 		// The loading bar shows only on first entry; on later visits the menu buttons appear at
@@ -162,12 +164,14 @@ public class Playmenue : MonoBehaviour {
 	
 	public void NoButtonClick()
 	{
+		sowQuit = false;
 		quitDialog.SetActive(false);
 		menuButtons.SetActive(true);
 	}
 	
 	public void Exit()
 	{
+		sowQuit = true;
 		quitDialog.SetActive(true);
 		menuButtons.SetActive(false);
 		AdsScript.Instance._ADInterstitialShow();

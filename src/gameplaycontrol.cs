@@ -66,7 +66,7 @@ public class gameplaycontrol : MonoBehaviour {
         txt.text = "Enemies : " + GameManager._enemiesKilled + " / " + GameManager._enemiesToBeKilled;
 		if( Input.GetKeyDown(KeyCode.Escape) && _pasue)
 		{
-            pause = true;
+            pause = !pause;
             if (pause)
 			{
                 if (adsshow)
@@ -94,8 +94,8 @@ public class gameplaycontrol : MonoBehaviour {
         }
         
         // Checked every frame, so while hitPoints stays at or below zero the fail screen is
-        // reapplied each frame. adsshow limits Advertisement.Show to one call until resume or home
-        // sets it again.
+        // reapplied each frame. adsshow limits the ads to one showing until resume or home sets it
+        // again.
         if (fps.hitPoints <= 0)
         {
            
@@ -104,9 +104,9 @@ public class gameplaycontrol : MonoBehaviour {
             gameplaycontrols.SetActive(false);
             gamebutons.SetActive(false);
             Time.timeScale = 0;
-            AdsScript.Instance._ADShowAdColony();
             if (adsshow)
             {
+                AdsScript.Instance._ADShowAdColony();
                 Advertisement.Show();
                 
                 adsshow = false;
@@ -121,10 +121,10 @@ public class gameplaycontrol : MonoBehaviour {
             _pasue = false;
             gameplaycontrols.SetActive(false);
             gamebutons.SetActive(false);
-            AdsScript.Instance._ADUnityShow();
             Time.timeScale = 0;
             if (adsshow)
             {
+                AdsScript.Instance._ADUnityShow();
                 Advertisement.Show();
                
                 adsshow = false;
@@ -141,6 +141,7 @@ public class gameplaycontrol : MonoBehaviour {
 		gameplaycontrols.SetActive (false);
         gamebutons.SetActive(false);
         Time.timeScale = 0;
+        pause = true;
         if (adsshow)
         {
             AdsScript.Instance._ADChartboostInterstialShow();
@@ -149,8 +150,8 @@ public class gameplaycontrol : MonoBehaviour {
 	}
 	public void restratbutton()
 	{
-        // Clearing adsshow stops the win and lose checks from showing another Unity ad while the
-        // scene reloads.
+        // Clearing adsshow stops the win and lose checks from showing more ads while the scene
+        // reloads.
         adsshow = false;
         loading.SetActive(true);
         _asyno = Application.LoadLevelAsync(Application.loadedLevel);
@@ -181,8 +182,9 @@ public class gameplaycontrol : MonoBehaviour {
 	public void nextbutton()
 	{
         loading.SetActive(true);    
-        // Always stores 1 in "level", which levelselection reads to unlock level 2.
-        PlayerPrefs.SetInt("level", 1);
+        // Stores the highest level completed in "level", which levelselection reads to unlock the
+        // next one.
+        PlayerPrefs.SetInt("level", Mathf.Max(PlayerPrefs.GetInt("level"), Application.loadedLevel));
         _asyno = Application.LoadLevelAsync(0);
         GameManager._levelload = true;
     }

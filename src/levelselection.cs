@@ -57,6 +57,10 @@ public class levelselection : MonoBehaviour {
         {
             levellock5.SetActive(false);
         }
+        if (_levelunlock > 4)
+        {
+            levellock6.SetActive(false);
+        }
     }
 	
 	// Update is called once per frame

@@ -1,5 +1,6 @@
 // Stand-in for the Google Mobile Ads SDK, which needs a device and Google's ad service: no ad is
-// fetched or shown, each call prints what was asked, and a load succeeds at once.
+// fetched or shown, each call prints what was asked, and a load succeeds at once but for an
+// interstitial already shown.
 using System;
 
 #pragma warning disable 67 // events the scripts attach to but no stand-in call raises
@@ -102,7 +103,7 @@ namespace GoogleMobileAds.Api
     public class InterstitialAd
     {
         readonly string id;
-        bool loaded;
+        bool loaded, shown;
         public event EventHandler<EventArgs> OnAdLoaded, OnAdOpening, OnAdClosed, OnAdLeavingApplication;
         public event EventHandler<AdFailedToLoadEventArgs> OnAdFailedToLoad;
 
@@ -111,9 +112,16 @@ namespace GoogleMobileAds.Api
             id = adUnitId;
         }
 
+        /// <summary>Fails for an ad already shown, as each interstitial is used once.</summary>
         public void LoadAd(AdRequest request)
         {
             Console.WriteLine("Google Mobile Ads: load interstitial " + id);
+            if (shown)
+            {
+                if (OnAdFailedToLoad != null)
+                    OnAdFailedToLoad(this, new AdFailedToLoadEventArgs { Message = "this ad was shown already" });
+                return;
+            }
             loaded = true;
             if (OnAdLoaded != null)
                 OnAdLoaded(this, EventArgs.Empty);
@@ -129,6 +137,7 @@ namespace GoogleMobileAds.Api
         {
             Console.WriteLine("Google Mobile Ads: show interstitial " + id);
             loaded = false;
+            shown = true;
             if (OnAdOpening != null)
                 OnAdOpening(this, EventArgs.Empty);
         }

@@ -175,6 +175,11 @@ namespace UnityEngine
             return value < min ? min : value > max ? max : value;
         }
 
+        public static int Max(int a, int b)
+        {
+            return a > b ? a : b;
+        }
+
         /// <summary>Lerps from a to b the short way round the circle.</summary>
         public static float LerpAngle(float a, float b, float t)
         {

@@ -13,6 +13,7 @@ public class AdsTests
         var lines = output.Split('\n').SkipWhile(l => l != "log: working main").Where(l => !l.StartsWith("screen ") && l != "").Skip(1);
         Assert.Equal(new[]
         {
+            "Google Mobile Ads: destroy banner sample-banner (Banner, Bottom)",
             "Google Mobile Ads: load banner sample-banner (Banner, Bottom)",
             "log: HandleAdLoaded event received.",
             "Google Mobile Ads: show banner sample-banner (Banner, Bottom)",

@@ -6,13 +6,16 @@ public class LevelTests
     [Fact]
     public void PlayerWalksInTouchingTheEntranceSwingsTheDoorsAndAfterEightSecondsControlsAndZombieComeOn()
     {
-        var screens = Game.Screens(Game.Play(Game.InLevel + ", wait 2, touch, wait 1, wait 1"));
+        // Entered after more than eight seconds in the menu, the level keeps its own eight seconds.
+        var screens = Game.Screens(Game.Play("wait 10, tap, click PlayButtonClick, click level_1, wait 0.1, wait 2, touch, wait 1, wait 5, wait 1"));
         Assert.Contains("| Player at (0, 1, 0) |", screens[4]);
         Assert.Contains("| Player at (0, 1, 2) |", screens[5]);
         Assert.Contains("| DoorLeft | DoorRight | Gameplay |", screens[5]);
-        Assert.Contains("| DoorLeft angles (0, -81, 0) | DoorRight angles (0, 81, 0) | Gameplay |", screens[6]);
-        Assert.Contains("| DoorRight angles (0, 87.48, 0) | PlayerControl | PlayerControl1 | Zombie | Gameplay |", screens[7]);
-        Assert.Contains("| Player at (0, 1, 4) |", screens[8]);
+        Assert.Contains("| DoorLeft angles (0, -22.68, 0) | DoorRight angles (0, 22.68, 0) | Gameplay |", screens[6]);
+        Assert.Contains("| DoorRight angles (0, 33.48, 0) | Gameplay |", screens[7]);
+        Assert.Contains("| DoorRight angles (0, 87.48, 0) | Gameplay |", screens[8]);
+        Assert.Contains("| Player at (0, 1, 4) |", screens[9]);
+        Assert.Contains("| DoorRight angles (0, 87.48, 0) | PlayerControl | PlayerControl1 | Zombie | Gameplay |", screens[9]);
     }
 
     [Fact]
@@ -43,7 +46,7 @@ public class LevelTests
         Assert.NotEqual(screens[8], screens[9]);
         Assert.Contains("| Gameplay | PausePanel | EnemiesText", screens[10]);
         Assert.Equal(1, Game.Count(output, "Unity Ads: show the default placement"));
-        Assert.Equal(3, Game.Count(output, "Chartboost: show interstitial"));
+        Assert.Equal(2, Game.Count(output, "Chartboost: show interstitial"));
     }
 
     [Fact]
@@ -52,24 +55,26 @@ public class LevelTests
         var output = Game.Play(Game.InLevel + ", kill, kill, hit 100, click restratbutton, wait 2, hit 100, click homebutton, wait 0.1");
         var screens = Game.Screens(output);
         Assert.Contains("| Gameplay | LevelFailed | EnemiesText \"Enemies : 2 / 10\" | HealthBar value 0 |", screens[7]);
-        Assert.Contains("AdColony: show ad for zone sample-zone", output);
+        Assert.Equal(3, Game.Count(output, "AdColony: show ad for zone sample-zone"));
         Assert.StartsWith("screen 1 | Ads | Player at (0, 1, 1.9) |", screens[9]);
         Assert.Contains("| GameplayControls | GameButtons | EnemiesText \"Enemies : 0 / 10\" | HealthBar value 100 |", screens[9]);
         Assert.Equal("screen 0 | Ads | Menu | MenuButtons | soundOnButton sprite SoundOn", screens[12]);
     }
 
     [Fact]
-    public void TenthKillCompletesTheLevelAndNextOpensLevelTwo()
+    public void TenthKillCompletesTheLevelAndNextOpensTheLevelAfterTheHighestCompleted()
     {
-        var output = Game.Play(Game.InLevel + string.Concat(Enumerable.Repeat(", kill", 10))
-            + ", click nextbutton, wait 0.1, click PlayButtonClick, click level_1, wait 0.1, wait 1");
+        var kills = string.Concat(Enumerable.Repeat(", kill", 10));
+        var output = Game.Play(Game.Menu + ", click PlayButtonClick, click level_2, wait 0.1" + kills + ", wait 1"
+            + ", click nextbutton, wait 0.1, click PlayButtonClick, click level_1, wait 0.1, wait 1" + kills + ", click nextbutton, wait 0.1, click PlayButtonClick", "level=1");
         var screens = Game.Screens(output);
         Assert.DoesNotContain("LevelComplete", screens[13]);
         Assert.Contains("| Wave | LevelComplete | EnemiesText \"Enemies : 10 / 10\" |", screens[14]);
-        Assert.Contains("Unity Ads: show the default placement", output);
-        Assert.Equal("screen 0 | Ads | Menu | MenuButtons | soundOnButton sprite SoundOn", screens[16]);
-        Assert.Equal("screen 0 | Ads | Menu | LevelScreen | LevelLock3 | LevelLock4 | LevelLock5 | LevelLock6", screens[17]);
-        Assert.Contains("| GameplayControls | GameButtons | EnemiesText \"Enemies : 0 / 10\" |", screens[19]);
-        Assert.Contains("| Player at (0, 1, 1) |", screens[20]);
+        Assert.Equal(4, Game.Count(output, "Unity Ads: show the default placement"));
+        Assert.Equal("screen 0 | Ads | Menu | MenuButtons | soundOnButton sprite SoundOn", screens[17]);
+        Assert.Equal("screen 0 | Ads | Menu | LevelScreen | LevelLock4 | LevelLock5 | LevelLock6", screens[18]);
+        Assert.Contains("| GameplayControls | GameButtons | EnemiesText \"Enemies : 0 / 10\" |", screens[20]);
+        Assert.Contains("| Player at (0, 1, 1) |", screens[21]);
+        Assert.Equal(screens[18], screens.Last());
     }
 }

@@ -53,9 +53,9 @@ public class MenuTests
     [Fact]
     public void LevelScreenShowsTheSavedLocksBackLetsEscapeWorkAndALevelButtonLoadsItsScene()
     {
-        var output = Game.Play(Game.Menu + ", click PlayButtonClick, click backbuton, escape, escape, click PlayButtonClick, click level_5, wait 0.1", "level=4");
+        var output = Game.Play(Game.Menu + ", click PlayButtonClick, click backbuton, escape, escape, click PlayButtonClick, click level_5, wait 0.1", "level=5");
         var screens = Game.Screens(output);
-        Assert.Equal("screen 0 | Ads | Menu | LevelScreen | LevelLock6", screens[2]);
+        Assert.Equal("screen 0 | Ads | Menu | LevelScreen", screens[2]);
         Assert.Equal("screen 0 | Ads | Menu | MenuButtons | soundOnButton sprite SoundOn", screens[3]);
         Assert.Equal("screen 0 | Ads | Menu | QuitDialog", screens[4]);
         Assert.Equal("screen 0 | Ads | Menu | LoadingScreen value 0", screens[7]);
