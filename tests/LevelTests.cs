@@ -7,7 +7,8 @@ public class LevelTests
     public void PlayerWalksInTouchingTheEntranceSwingsTheDoorsAndAfterEightSecondsControlsAndZombieComeOn()
     {
         // Entered after more than eight seconds in the menu, the level keeps its own eight seconds.
-        var screens = Game.Screens(Game.Play("wait 10, tap, click PlayButtonClick, click level_1, wait 0.1, wait 2, touch, wait 1, wait 5, wait 1"));
+        var screens = Game.Screens(Game.Play("wait 10, tap, click PlayButtonClick, click level_1, wait 0.1"
+            + ", wait 2, touch, wait 1, wait 5, wait 1"));
         Assert.Contains("| Player at (0, 1, 0) |", screens[4]);
         Assert.Contains("| Player at (0, 1, 2) |", screens[5]);
         Assert.Contains("| DoorLeft | DoorRight | Gameplay |", screens[5]);
@@ -66,7 +67,8 @@ public class LevelTests
     {
         var kills = string.Concat(Enumerable.Repeat(", kill", 10));
         var output = Game.Play(Game.Menu + ", click PlayButtonClick, click level_2, wait 0.1" + kills + ", wait 1"
-            + ", click nextbutton, wait 0.1, click PlayButtonClick, click level_1, wait 0.1, wait 1" + kills + ", click nextbutton, wait 0.1, click PlayButtonClick", "level=1");
+            + ", click nextbutton, wait 0.1, click PlayButtonClick, click level_1, wait 0.1, wait 1"
+            + kills + ", click nextbutton, wait 0.1, click PlayButtonClick", "level=1");
         var screens = Game.Screens(output);
         Assert.DoesNotContain("LevelComplete", screens[13]);
         Assert.Contains("| Wave | LevelComplete | EnemiesText \"Enemies : 10 / 10\" |", screens[14]);
