@@ -177,7 +177,7 @@ namespace UnityEngine
 
         public static int Max(int a, int b)
         {
-            return a > b ? a : b;
+            return Math.Max(a, b);
         }
 
         /// <summary>Lerps from a to b the short way round the circle.</summary>
