@@ -8,8 +8,8 @@ public class AdsScript : MonoBehaviour, IRevMobListener
 {
     public static AdsScript Instance;
     public ADSIZE BannerType = ADSIZE.Banner;
-    private static AdSize _addFormate;
-    private static AdPosition _adpositiob;
+    private static AdSize _adSize;
+    private static AdPosition _adPosition;
     private BannerView bannerView;
     private GoogleMobileAds.Api.InterstitialAd interstitial;
     public enum ADSIZE
@@ -79,7 +79,7 @@ public class AdsScript : MonoBehaviour, IRevMobListener
         // field.
         if (chartboostprefeb != null)
         {
-            GameObject newobject = (GameObject)Instantiate(chartboostprefeb, transform.position, transform.rotation);
+            Instantiate(chartboostprefeb, transform.position, transform.rotation);
         }
         InstantiateController();
     }
@@ -89,14 +89,14 @@ public class AdsScript : MonoBehaviour, IRevMobListener
         revmob = RevMob.Start(appIds, "GameObject");
         // The AdColony event handlers are attached before Configure and the first request, so
         // OnConfigurationCompleted and OnRequestInterstitial cannot fire unheard.
-        AdColonycallrequest();
+        AdColonyAttachHandlers();
         AdColonyConfigureAds();
-        AdColonyResourceRequestad();
+        AdColonyRequestAd();
         // The second argument turns test mode off.
         UnityEngine.Advertisements.Advertisement.Initialize(_UnityID, false);
         // Fills the static banner size and position that RequestBanner1 reads, so this has to run
         // before any banner is requested.
-        adpostion_size();
+        SetAdSizeAndPosition();
         RequestInterstitial();
         ChartboostSDK.Chartboost.cacheInterstitial(ChartboostSDK.CBLocation.Default);
     }
@@ -107,12 +107,12 @@ public class AdsScript : MonoBehaviour, IRevMobListener
     }
     public void RequestBanner1()
     {
-        string AdUnityId = _BannerID;
+        string adUnitId = _BannerID;
         if (bannerView != null)
         {
             bannerView.Destroy();
         }
-        bannerView = new BannerView(AdUnityId, _addFormate, _adpositiob);
+        bannerView = new BannerView(adUnitId, _adSize, _adPosition);
         this.bannerView.OnAdLoaded += this.HandleAdLoaded;
         this.bannerView.OnAdFailedToLoad += this.HandleAdFailedToLoad;
         this.bannerView.OnAdOpening += this.HandleAdOpened;
@@ -123,9 +123,9 @@ public class AdsScript : MonoBehaviour, IRevMobListener
     }
     private void RequestInterstitial()
     {
-        string AdUnityId = _InterstitialID;
+        string adUnitId = _InterstitialID;
 
-        this.interstitial = new GoogleMobileAds.Api.InterstitialAd(AdUnityId);
+        this.interstitial = new GoogleMobileAds.Api.InterstitialAd(adUnitId);
 
         // Called when an ad request has successfully loaded.
         this.interstitial.OnAdLoaded += this.HandleInterstitialLoaded;
@@ -155,61 +155,61 @@ public class AdsScript : MonoBehaviour, IRevMobListener
     /// Maps the editor choices onto Google Mobile Ads types; a value matching no branch leaves the
     /// previous static value in place.
     /// </summary>
-    private void adpostion_size()
+    private void SetAdSizeAndPosition()
     {
         if (BannerType == ADSIZE.Banner)
         {
-            _addFormate = AdSize.Banner;
+            _adSize = AdSize.Banner;
 
         }
         else if (BannerType == ADSIZE.MediumRectangle)
         {
-            _addFormate = AdSize.MediumRectangle;
+            _adSize = AdSize.MediumRectangle;
 
         }
         else if (BannerType == ADSIZE.IABBanner)
         {
-            _addFormate = AdSize.IABBanner;
+            _adSize = AdSize.IABBanner;
 
         }
         else if (BannerType == ADSIZE.Leaderboard)
         {
-            _addFormate = AdSize.Leaderboard;
+            _adSize = AdSize.Leaderboard;
 
         }
         else if (BannerType == ADSIZE.SmartBanner)
         {
-            _addFormate = AdSize.SmartBanner;
+            _adSize = AdSize.SmartBanner;
         }
 
         // Separate ifs, but bannerposition holds one value, so at most one branch runs.
         if (bannerposition == BannerPosition.TOP_LEFT)
         {
-            _adpositiob = AdPosition.TopLeft;
+            _adPosition = AdPosition.TopLeft;
         }
         if (bannerposition == BannerPosition.TOP_CENTER)
         {
-            _adpositiob = AdPosition.Top;
+            _adPosition = AdPosition.Top;
 
         }
         if (bannerposition == BannerPosition.TOP_RIGHT)
         {
-            _adpositiob = AdPosition.TopRight;
+            _adPosition = AdPosition.TopRight;
         }
 
         if (bannerposition == BannerPosition.BOTTOM_LEFT)
         {
-            _adpositiob = AdPosition.BottomLeft;
+            _adPosition = AdPosition.BottomLeft;
         }
         if (bannerposition == BannerPosition.BOTTOM_CENTER)
         {
-            _adpositiob = AdPosition.Bottom;
+            _adPosition = AdPosition.Bottom;
             // Only the BOTTOM_CENTER choice marks the GameObject to survive scene loads here.
             DontDestroyOnLoad(transform.gameObject);
         }
         if (bannerposition == BannerPosition.BOTTOM_RIGHT)
         {
-            _adpositiob = AdPosition.BottomRight;
+            _adPosition = AdPosition.BottomRight;
 
         }
 
@@ -264,7 +264,7 @@ public class AdsScript : MonoBehaviour, IRevMobListener
     public void _ADShowAdColony()
     {
         AdColony.Ads.ShowAd(Ad);
-        AdColonyResourceRequestad();
+        AdColonyRequestAd();
     }
     public void _adRevmoveInterstialShow()
     {
@@ -375,7 +375,7 @@ public class AdsScript : MonoBehaviour, IRevMobListener
     }
     #endregion
 
-    private void AdColonyResourceRequestad()
+    private void AdColonyRequestAd()
     {
         var options = new AdOptions
         {
@@ -393,10 +393,10 @@ public class AdsScript : MonoBehaviour, IRevMobListener
         {
             AdOrientation = AdOrientationType.AdColonyOrientationAll
         };
-        // The zone list holds the same zone that AdColonyResourceRequestad requests from.
+        // The zone list holds the same zone that AdColonyRequestAd requests from.
         AdColony.Ads.Configure(_adColonyAppId, appOptions, new[] { _adColonyZoneId }); // Application ID, app options, app zone IDs
     }
-    private void AdColonycallrequest()
+    private void AdColonyAttachHandlers()
     {
 
         // These anonymous handlers go onto static events and cannot be removed later, so each call
