@@ -15,7 +15,7 @@ public class Playmenue : MonoBehaviour {
 	public Sprite SoundOff;
 	public Sprite SoundOn;
 
-	bool sowQuit = false;
+	bool showQuit = false;
 	public bool _exit;
 
 	/// <summary>
@@ -81,8 +81,8 @@ public class Playmenue : MonoBehaviour {
 		// Escape works only once _exit is set, after loading ends and outside the level screen.
 		if(Input.GetKeyDown(KeyCode.Escape) && _exit )
 		{
-			sowQuit = !sowQuit;
-			if(sowQuit == true)
+			showQuit = !showQuit;
+			if(showQuit == true)
 			{
 				quitDialog.SetActive(true);
 				menuButtons.SetActive(false);
@@ -164,14 +164,14 @@ public class Playmenue : MonoBehaviour {
 	
 	public void NoButtonClick()
 	{
-		sowQuit = false;
+		showQuit = false;
 		quitDialog.SetActive(false);
 		menuButtons.SetActive(true);
 	}
 	
 	public void Exit()
 	{
-		sowQuit = true;
+		showQuit = true;
 		quitDialog.SetActive(true);
 		menuButtons.SetActive(false);
 		AdsScript.Instance._ADInterstitialShow();

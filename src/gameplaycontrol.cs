@@ -17,11 +17,11 @@ public class gameplaycontrol : MonoBehaviour {
     public GameObject loading;
     public Slider sld;
 
-    private AsyncOperation _asyno;
+    private AsyncOperation _asyncLoad;
     private bool pause;
     public Text txt;
     private FPSPlayer fps;
-    private bool _pasue;
+    private bool _canPause;
     private bool adsshow;
 
     /// <summary>
@@ -44,9 +44,9 @@ public class gameplaycontrol : MonoBehaviour {
 	void Start () {
         adsshow = true;
         Time.timeScale = 1;
-        // _pasue gates the Escape key. It is cleared when the level ends, so Escape cannot bring
+        // _canPause gates the Escape key. It is cleared when the level ends, so Escape cannot bring
         // the pause panel up over the win or lose screen.
-        _pasue = true;
+        _canPause = true;
         
         sld.minValue = 0f;
 		levelfail.SetActive (false);
@@ -64,7 +64,7 @@ public class gameplaycontrol : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
         txt.text = "Enemies : " + GameManager._enemiesKilled + " / " + GameManager._enemiesToBeKilled;
-		if( Input.GetKeyDown(KeyCode.Escape) && _pasue)
+		if( Input.GetKeyDown(KeyCode.Escape) && _canPause)
 		{
             pause = !pause;
             if (pause)
@@ -88,9 +88,9 @@ public class gameplaycontrol : MonoBehaviour {
                 Time.timeScale = 1;
 			}
 		}
-        if(_asyno != null)
+        if(_asyncLoad != null)
         {
-            sld.value = _asyno.progress;
+            sld.value = _asyncLoad.progress;
         }
         
         // Checked every frame, so while hitPoints stays at or below zero the fail screen is
@@ -100,7 +100,7 @@ public class gameplaycontrol : MonoBehaviour {
         {
            
             levelfail.SetActive(true);
-            _pasue = false;
+            _canPause = false;
             gameplaycontrols.SetActive(false);
             gamebutons.SetActive(false);
             Time.timeScale = 0;
@@ -118,7 +118,7 @@ public class gameplaycontrol : MonoBehaviour {
 		{
            
             levelcomplete.SetActive(true);
-            _pasue = false;
+            _canPause = false;
             gameplaycontrols.SetActive(false);
             gamebutons.SetActive(false);
             Time.timeScale = 0;
@@ -154,7 +154,7 @@ public class gameplaycontrol : MonoBehaviour {
         // reloads.
         adsshow = false;
         loading.SetActive(true);
-        _asyno = Application.LoadLevelAsync(Application.loadedLevel);
+        _asyncLoad = Application.LoadLevelAsync(Application.loadedLevel);
 	}
    
 	public void homebutton()
@@ -162,14 +162,14 @@ public class gameplaycontrol : MonoBehaviour {
         adsshow = true;
         AdsScript.Instance._ADUnityShow();
         loading.SetActive(true);
-        _asyno = Application.LoadLevelAsync(0);
+        _asyncLoad = Application.LoadLevelAsync(0);
         // Tells menutap in the menu scene to skip its continue prompt.
         GameManager._levelload = true;
 		
 	}
 	public void resumebutton()
 	{
-        _pasue = true;
+        _canPause = true;
 		pause = false;
 		Time.timeScale = 1;
 		pausepanel.SetActive(false);
@@ -185,7 +185,7 @@ public class gameplaycontrol : MonoBehaviour {
         // Stores the highest level completed in "level", which levelselection reads to unlock the
         // next one.
         PlayerPrefs.SetInt("level", Mathf.Max(PlayerPrefs.GetInt("level"), Application.loadedLevel));
-        _asyno = Application.LoadLevelAsync(0);
+        _asyncLoad = Application.LoadLevelAsync(0);
         GameManager._levelload = true;
     }
 

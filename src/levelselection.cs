@@ -18,7 +18,7 @@ public class levelselection : MonoBehaviour {
     public Slider sld;
 
     private Playmenue _play;
-    private AsyncOperation asyn;
+    private AsyncOperation asyncLoad;
     private int _levelunlock;
     /// <summary>
     /// Static so other scripts can tell that a level was picked here. It is cleared on every Start.
@@ -69,9 +69,9 @@ public class levelselection : MonoBehaviour {
         // before that.
         if (_slider)
         {
-            if (asyn != null)
+            if (asyncLoad != null)
             {
-                sld.value = asyn.progress;
+                sld.value = asyncLoad.progress;
             }
         }
     }
@@ -87,7 +87,7 @@ public class levelselection : MonoBehaviour {
         loadingScreen.SetActive(true);
         levlselection.SetActive(false);
         _levelseletion = true;
-         asyn = Application.LoadLevelAsync(Application.loadedLevel + 1);
+         asyncLoad = Application.LoadLevelAsync(Application.loadedLevel + 1);
         AdsScript.Instance._adRevmoveInterstialShow();
         _slider = true;
     }
@@ -98,7 +98,7 @@ public class levelselection : MonoBehaviour {
         loadingScreen.SetActive(true);
         levlselection.SetActive(false);
         _levelseletion = true;
-         asyn = Application.LoadLevelAsync(Application.loadedLevel + 2);
+         asyncLoad = Application.LoadLevelAsync(Application.loadedLevel + 2);
         AdsScript.Instance._adRevmoveInterstialShow();
         _slider = true;
     }
@@ -109,7 +109,7 @@ public class levelselection : MonoBehaviour {
         loadingScreen.SetActive(true);
         levlselection.SetActive(false);
         _levelseletion = true;
-         asyn = Application.LoadLevelAsync(Application.loadedLevel + 3);
+         asyncLoad = Application.LoadLevelAsync(Application.loadedLevel + 3);
         AdsScript.Instance._adRevmoveInterstialShow();
         _slider = true;
     }
@@ -120,7 +120,7 @@ public class levelselection : MonoBehaviour {
         loadingScreen.SetActive(true);
         levlselection.SetActive(false);
         _levelseletion = true;
-         asyn = Application.LoadLevelAsync(Application.loadedLevel + 4);
+         asyncLoad = Application.LoadLevelAsync(Application.loadedLevel + 4);
         AdsScript.Instance._adRevmoveInterstialShow();
         _slider = true;
     }
@@ -131,7 +131,7 @@ public class levelselection : MonoBehaviour {
         loadingScreen.SetActive(true);
         levlselection.SetActive(false);
         _levelseletion = true;
-         asyn = Application.LoadLevelAsync(Application.loadedLevel + 5);
+         asyncLoad = Application.LoadLevelAsync(Application.loadedLevel + 5);
         AdsScript.Instance._adRevmoveInterstialShow();
         _slider = true;
     }
@@ -142,7 +142,7 @@ public class levelselection : MonoBehaviour {
         loadingScreen.SetActive(true);
         levlselection.SetActive(false);
         _levelseletion = true;
-         asyn = Application.LoadLevelAsync(Application.loadedLevel + 6);
+         asyncLoad = Application.LoadLevelAsync(Application.loadedLevel + 6);
         AdsScript.Instance._adRevmoveInterstialShow();
         _slider = true;
     }
