@@ -25,7 +25,7 @@ public class PlayerEntrance : MonoBehaviour
 
 	public AudioClip EnterancMusic;
 	public AudioClip BackGroundMusic;
-	bool collision = false;
+	bool entranceOver = false;
 
 	public GameObject playercontrol;
 	public GameObject playercontrol1;
@@ -67,7 +67,7 @@ public class PlayerEntrance : MonoBehaviour
 
 			gameObject.GetComponent<AudioSource>().enabled = true;
 		}
-		else if(collision == true)
+		else if(entranceOver == true)
 		{
 		
 			playercontrol.SetActive(true);
@@ -83,7 +83,7 @@ public class PlayerEntrance : MonoBehaviour
 		if(Time.time - startTime > 8)
 		{
 			door = false;
-			collision = true;
+			entranceOver = true;
 		}
 		
 			

@@ -96,7 +96,7 @@ public class Playmenue : MonoBehaviour {
 
 
 		// The bar fills at twice game time, capped at 10; with maxValue 10 it is full after 5 s.
-		if(Time.time > 0 && sld.value < sld.maxValue && levelselection._levelseletion == false && GameManager._levelload ==false)
+		if(Time.time > 0 && sld.value < sld.maxValue && levelselection._levelselection == false && GameManager._levelload ==false)
 		{
 			sld.value = Mathf.Clamp (Time.time	*2 , 0 ,10 );
 		
@@ -104,14 +104,14 @@ public class Playmenue : MonoBehaviour {
 		}
 
 		// Setting the level-selection flag makes this run once and stops the bar from refilling.
-		if(sld.value == sld.maxValue && levelselection._levelseletion ==false)
+		if(sld.value == sld.maxValue && levelselection._levelselection ==false)
 		{
 			_taptocontinu.SetActive(true);
 			_loadingScreen.SetActive(false);
 
 			Debug.Log("Loading bar");
 
-			levelselection._levelseletion = true;
+			levelselection._levelselection = true;
 
 			_exit = true;
 		}

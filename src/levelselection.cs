@@ -23,7 +23,7 @@ public class levelselection : MonoBehaviour {
     /// <summary>
     /// Static so other scripts can tell that a level was picked here. It is cleared on every Start.
     /// </summary>
-    public static bool _levelseletion;
+    public static bool _levelselection;
     private bool _slider;
 
     void Awake()
@@ -38,7 +38,7 @@ public class levelselection : MonoBehaviour {
         {
             _play = GetComponent<Playmenue>();
         }
-        _levelseletion = false;
+        _levelselection = false;
         _slider = false;
         // Each threshold hides one more lock. For example, a saved 1 hides only levellock2.
         if (_levelunlock > 0)
@@ -86,7 +86,7 @@ public class levelselection : MonoBehaviour {
         sld.minValue = 0;
         loadingScreen.SetActive(true);
         levlselection.SetActive(false);
-        _levelseletion = true;
+        _levelselection = true;
          asyncLoad = Application.LoadLevelAsync(Application.loadedLevel + 1);
         AdsScript.Instance._adRevmoveInterstialShow();
         _slider = true;
@@ -97,7 +97,7 @@ public class levelselection : MonoBehaviour {
         sld.minValue = 0;
         loadingScreen.SetActive(true);
         levlselection.SetActive(false);
-        _levelseletion = true;
+        _levelselection = true;
          asyncLoad = Application.LoadLevelAsync(Application.loadedLevel + 2);
         AdsScript.Instance._adRevmoveInterstialShow();
         _slider = true;
@@ -108,7 +108,7 @@ public class levelselection : MonoBehaviour {
         sld.minValue = 0;
         loadingScreen.SetActive(true);
         levlselection.SetActive(false);
-        _levelseletion = true;
+        _levelselection = true;
          asyncLoad = Application.LoadLevelAsync(Application.loadedLevel + 3);
         AdsScript.Instance._adRevmoveInterstialShow();
         _slider = true;
@@ -119,7 +119,7 @@ public class levelselection : MonoBehaviour {
         sld.minValue = 0;
         loadingScreen.SetActive(true);
         levlselection.SetActive(false);
-        _levelseletion = true;
+        _levelselection = true;
          asyncLoad = Application.LoadLevelAsync(Application.loadedLevel + 4);
         AdsScript.Instance._adRevmoveInterstialShow();
         _slider = true;
@@ -130,7 +130,7 @@ public class levelselection : MonoBehaviour {
         sld.minValue = 0;
         loadingScreen.SetActive(true);
         levlselection.SetActive(false);
-        _levelseletion = true;
+        _levelselection = true;
          asyncLoad = Application.LoadLevelAsync(Application.loadedLevel + 5);
         AdsScript.Instance._adRevmoveInterstialShow();
         _slider = true;
@@ -141,7 +141,7 @@ public class levelselection : MonoBehaviour {
         sld.minValue = 0;
         loadingScreen.SetActive(true);
         levlselection.SetActive(false);
-        _levelseletion = true;
+        _levelselection = true;
          asyncLoad = Application.LoadLevelAsync(Application.loadedLevel + 6);
         AdsScript.Instance._adRevmoveInterstialShow();
         _slider = true;
